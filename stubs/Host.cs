@@ -38,7 +38,7 @@ namespace BepInEx.Configuration
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description)
         {
             // The value of a "key = value" line, else the default.
-            var parts = _lines.Select(line => line.Split('=', 2)).FirstOrDefault(parts => parts.Length == 2 && parts[0].Trim() == key);
+            var parts = _lines.Select(line => line.Split('=', 2)).FirstOrDefault(pair => pair.Length == 2 && pair[0].Trim() == key);
             return new ConfigEntry<T> { Value = parts == null ? defaultValue : (T)Convert.ChangeType(parts[1].Trim(), typeof(T)) };
         }
     }
