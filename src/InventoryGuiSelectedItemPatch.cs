@@ -18,12 +18,12 @@ namespace CyraRen
             if (CyraRenPlugin.ModEnabled?.Value != true || ___m_dragItem == null || !InventoryLayout.IsPlayerInventory(___m_dragInventory) || !InventoryLayout.IsPlayerInventory(__0.GetInventory()) || __2.y < 0 || __2.y >= ___m_dragInventory.GetHeight() || __2.x < 0 || __2.x >= ___m_dragInventory.GetWidth())
                 return;
 
-            var wasEquipped = InventoryLayout.IsInEquipmentSlot(___m_dragInventory, ___m_dragItem);
+            var wasInEquipmentSlot = InventoryLayout.IsInEquipmentSlot(___m_dragInventory, ___m_dragItem);
             var targetIndex = InventoryLayout.SlotIndex(__2, ___m_dragInventory.GetWidth());
             var movingOut = targetIndex < 0 || targetIndex >= InventoryLayout.EquipmentSlotCount;
             // An equipped item leaving the equipment slots is recorded so that WasDraggedOut can
             // block putting it back on at its new position.
-            if (wasEquipped && movingOut && ___m_dragItem.m_equipped)
+            if (wasInEquipmentSlot && movingOut && ___m_dragItem.m_equipped)
             {
                 _dragTarget = new DragTarget
                 {
